@@ -1,0 +1,122 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Stage-end trigger for stages 15 to 30. Unlike callguitextre, it saves under sayi+1 rather than
+/// sayi.
+/// </summary>
+[Serializable]
+public class callguitexture2 : MonoBehaviour
+{
+	public GUITexture tebrikler;
+
+	public GUIText yazi;
+
+	public float Hiz;
+
+	public int sayi;
+
+	public float level;
+
+	/// <summary>
+	/// Time.timeScale persists across scene loads. This trigger sets it to 0 before loading, so
+	/// resetting it to 1 here keeps WaitForSeconds and physics running in the new scene.
+	/// </summary>
+	public virtual void Start()
+	{
+		Time.timeScale = 1f;
+		// Finds the stage marker when the scene starts. If no marker matches, sayi keeps its
+		// serialized value.
+		if ((bool)GameObject.Find("Bolum15mi"))
+		{
+			sayi = 15;
+		}
+		else if ((bool)GameObject.Find("Bolum16mi"))
+		{
+			sayi = 16;
+		}
+		else if ((bool)GameObject.Find("Bolum17mi"))
+		{
+			sayi = 17;
+		}
+		else if ((bool)GameObject.Find("Bolum18mi"))
+		{
+			sayi = 18;
+		}
+		else if ((bool)GameObject.Find("Bolum19mu"))
+		{
+			sayi = 19;
+		}
+		else if ((bool)GameObject.Find("Bolum20mi"))
+		{
+			sayi = 20;
+		}
+		else if ((bool)GameObject.Find("Bolum21mi"))
+		{
+			sayi = 21;
+		}
+		else if ((bool)GameObject.Find("Bolum22mi"))
+		{
+			sayi = 22;
+		}
+		else if ((bool)GameObject.Find("Bolum23mu"))
+		{
+			sayi = 23;
+		}
+		else if ((bool)GameObject.Find("Bolum24mu"))
+		{
+			sayi = 24;
+		}
+		else if ((bool)GameObject.Find("Bolum25mi"))
+		{
+			sayi = 25;
+		}
+		else if ((bool)GameObject.Find("Bolum26mi"))
+		{
+			sayi = 26;
+		}
+		else if ((bool)GameObject.Find("Bolum27mi"))
+		{
+			sayi = 27;
+		}
+		else if ((bool)GameObject.Find("Bolum28mi"))
+		{
+			sayi = 28;
+		}
+		else if ((bool)GameObject.Find("Bolum29mu"))
+		{
+			sayi = 29;
+		}
+		else if ((bool)GameObject.Find("Bolum30mu"))
+		{
+			sayi = 30;
+		}
+	}
+
+	public virtual IEnumerator OnTriggerStay(Collider hit)
+	{
+		if (hit.gameObject.tag == "Player" && !(Hiz > 0f))
+		{
+			Debug.Log(RuntimeServices.op_Addition("SAYı =", sayi));
+			yield return new WaitForSeconds(1.5f);
+			tebrikler.enabled = true;
+			yazi.enabled = true;
+			// The next stage's number is used for both the key and the value. For example, sayi =
+			// 15 writes "SavedLevel16" = 16, so the menu's levelReached16 == 16 check opens stage
+			// 17.
+			int yenisayi = sayi + 1;
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("SavedLevel", yenisayi), yenisayi);
+			yield return new WaitForSeconds(1f);
+			// timeScale is left at 0 for the next scene. Start on these triggers sets it back to
+			// 1.
+			Time.timeScale = 0f;
+			Application.LoadLevel((int)level);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
