@@ -18,6 +18,10 @@ public class CountdownTimer : UnityEngine.MonoBehaviour {
 			gameOver(); //call the gameover function
 		}
 	}
+	public virtual void OnGUI() {
+		// The time left is drawn at the top centre of the screen.
+		UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 75, 10, 150, 60), FormatTime(), newStyle);
+	}
 	public virtual string FormatTime() {
 		// For example, 75.4 gives min 1 and sec 15, shown as "01:15". Minutes of 10 or more get no
 		// leading zero.

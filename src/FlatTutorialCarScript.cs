@@ -31,11 +31,11 @@ public class FlatTutorialCarScript : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Update() {
 		// rpm / 60 * 360 gives degrees per second. For example, 120 rpm gives 720 deg/s, about 12
-		// degrees per frame at 60 fps. All four meshes spin at wheelFL's rpm.
+		// degrees per frame at 60 fps. Each mesh spins at its own collider's rpm.
 		wheelFLTrans.Rotate(wheelFL.rpm / 60 * 360 * UnityEngine.Time.deltaTime, 0, 0);
-		wheelRLTrans.Rotate(wheelFL.rpm / 60 * 360 * UnityEngine.Time.deltaTime, 0, 0);
-		wheelFRTrans.Rotate(wheelFL.rpm / 60 * 360 * UnityEngine.Time.deltaTime, 0, 0);
-		wheelRRTrans.Rotate(wheelFL.rpm / 60 * 360 * UnityEngine.Time.deltaTime, 0, 0);
+		wheelRLTrans.Rotate(wheelRL.rpm / 60 * 360 * UnityEngine.Time.deltaTime, 0, 0);
+		wheelFRTrans.Rotate(wheelFR.rpm / 60 * 360 * UnityEngine.Time.deltaTime, 0, 0);
+		wheelRRTrans.Rotate(wheelRR.rpm / 60 * 360 * UnityEngine.Time.deltaTime, 0, 0);
 		float turnAngle = wheelFL.steerAngle;
 		// The front-left mesh's yaw follows the collider's steer angle while keeping its spin
 		// pitch.

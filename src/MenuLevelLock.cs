@@ -757,10 +757,14 @@ public class MenuLevelLock : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unity does not call Main itself. The values stay 0, and so everything after stage 1 stays
-	/// locked, unless something else invokes it. PlayerPrefs.GetInt returns 0 for a missing key, so
+	/// Start calls Main when the menu starts. PlayerPrefs.GetInt returns 0 for a missing key, so
 	/// a fresh save locks everything after stage 1.
 	/// </summary>
+	public virtual void Start()
+	{
+		Main();
+	}
+
 	public virtual void Main()
 	{
 		levelReached1 = PlayerPrefs.GetInt("SavedLevel1");

@@ -23,6 +23,7 @@ public class callguitextre : MonoBehaviour
 	public virtual void Start()
 	{
 		Time.timeScale = 1f;
+		Main();
 	}
 
 	/// <summary>
@@ -48,8 +49,8 @@ public class callguitextre : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Works out sayi from which marker object exists in the scene. The first match wins, and if no
-	/// marker is found sayi stays at its Inspector value.
+	/// Start calls this to work out sayi from which marker object exists in the scene. The first
+	/// match wins, and if no marker is found sayi stays at its Inspector value.
 	/// </summary>
 	public virtual void Main()
 	{

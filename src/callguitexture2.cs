@@ -4,8 +4,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
-/// Stage-end trigger for stages 15 to 30. Unlike callguitextre, it saves under sayi+1 rather than
-/// sayi.
+/// Stage-end trigger for stages 15 to 30. Like callguitextre, it saves "SavedLevel{sayi}" = sayi.
 /// </summary>
 [Serializable]
 public class callguitexture2 : MonoBehaviour
@@ -103,11 +102,10 @@ public class callguitexture2 : MonoBehaviour
 			yield return new WaitForSeconds(1.5f);
 			tebrikler.enabled = true;
 			yazi.enabled = true;
-			// The next stage's number is used for both the key and the value. For example, sayi =
-			// 15 writes "SavedLevel16" = 16, so the menu's levelReached16 == 16 check opens stage
-			// 17.
-			int yenisayi = sayi + 1;
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("SavedLevel", yenisayi), yenisayi);
+			// The stage's own number is used for both the key and the value. For example, sayi =
+			// 15 writes "SavedLevel15" = 15, so the menu's levelReached15 == 15 check opens stage
+			// 16.
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("SavedLevel", sayi), sayi);
 			yield return new WaitForSeconds(1f);
 			// timeScale is left at 0 for the next scene. Start on these triggers sets it back to
 			// 1.
