@@ -756,15 +756,15 @@ public class MenuLevelLock : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Start calls Main when the menu starts. PlayerPrefs.GetInt returns 0 for a missing key, so
-	/// a fresh save locks everything after stage 1.
-	/// </summary>
 	public virtual void Start()
 	{
 		Main();
 	}
 
+	/// <summary>
+	/// Start calls Main when the menu starts. PlayerPrefs.GetInt returns 0 for a missing key, so
+	/// a fresh save locks everything after stage 1.
+	/// </summary>
 	public virtual void Main()
 	{
 		levelReached1 = PlayerPrefs.GetInt("SavedLevel1");

@@ -46,6 +46,7 @@ namespace UnityEngine
 			routines.RemoveAll(r => r.body == null || !r.owner.gameObject.active || r.owner.gameObject.destroyed);
 			GUI.drawn.Clear();
 			Each("OnGUI");
+			if (levelToLoad != null) scene.ForEach(o => o.destroyed = true);
 			foreach (GameObject o in scene.Where(o => o.destroyed)) o.components.ForEach(c => c.destroyed = true);
 			scene.RemoveAll(o => o.destroyed);
 			Input.buttonsDown.Clear();
@@ -82,12 +83,6 @@ namespace UnityEngine
 		static void Load(int index)
 		{
 			levelToLoad = null;
-			foreach (GameObject o in scene)
-			{
-				o.destroyed = true;
-				o.components.ForEach(c => c.destroyed = true);
-			}
-			scene.Clear();
 			routines.Clear();
 			Application.loadedLevel = index;
 			levels[index].build();
