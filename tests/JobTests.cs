@@ -28,10 +28,8 @@ public abstract class SceneTest
 
 	protected static CarControlmurat Car => Find<CarControlmurat>("Car");
 
-	protected static void Hold(Vector2 at, int frames = 1)
-	{
-		for (int i = 0; i < frames; i++) Touch((0, TouchPhase.Stationary, at));
-	}
+	/// <summary>One frame with a finger held still at the point.</summary>
+	protected static void Hold(Vector2 at) => Touch((0, TouchPhase.Stationary, at));
 
 	protected static string Logged(Action action)
 	{
