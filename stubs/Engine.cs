@@ -31,8 +31,8 @@ namespace UnityEngine
 		public static void Frame(float seconds = 1 / 60f)
 		{
 			Time.frameTime = seconds;
-			foreach (MonoBehaviour script in Scripts(false)) if (!script.awoken) { script.awoken = true; Call(script, "Awake"); }
-			foreach (MonoBehaviour script in Scripts(true)) if (!script.started) { script.started = true; Call(script, "Start"); }
+			foreach (MonoBehaviour script in Scripts()) if (!script.awoken) { script.awoken = true; Call(script, "Awake"); }
+			foreach (MonoBehaviour script in Scripts()) if (script.enabled && !script.started) { script.started = true; Call(script, "Start"); }
 			foreach (GameObject o in scene) o.GetComponent<Rigidbody>()?.forces.Clear();
 			Each("FixedUpdate");
 			Each("Update");
@@ -88,12 +88,11 @@ namespace UnityEngine
 			levels[index].build();
 		}
 
-		static IEnumerable<MonoBehaviour> Scripts(bool enabledOnly) => scene.Where(o => o.active).SelectMany(o => o.components)
-			.OfType<MonoBehaviour>().Where(s => !enabledOnly || s.enabled).ToList();
+		static List<MonoBehaviour> Scripts() => scene.Where(o => o.active).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 
 		static void Each(string method)
 		{
-			foreach (MonoBehaviour script in Scripts(true))
+			foreach (MonoBehaviour script in Scripts())
 				if (script.enabled && script.gameObject.active && !script.destroyed) Call(script, method);
 		}
 
