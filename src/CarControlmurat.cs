@@ -43,8 +43,8 @@ public class CarControlmurat : UnityEngine.MonoBehaviour {
 		motorInputTouch = 0;
 	}
 	public virtual void Update() {
-		// All driving work runs inside this loop. With no touches, torque, brakes and steering
-		// keep their last values. With two touches, it all runs twice per frame.
+		// Touches set the pedal input and switch the gear toggles. The driving work below then runs
+		// once a frame, with or without touches.
 		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
 			if (touch.phase == UnityEngine.TouchPhase.Stationary) {
 				if (GasButton.HitTest(touch.position)) {
@@ -72,39 +72,41 @@ public class CarControlmurat : UnityEngine.MonoBehaviour {
 					}
 				}
 			}
-			// m/s to km/h, so 10 m/s gives 36. Drag also rises with speed: 20 m/s gives 0.2.
-			Speed = GetComponent<UnityEngine.Rigidbody>().velocity.magnitude * 3.6F;
-			GetComponent<UnityEngine.Rigidbody>().drag = GetComponent<UnityEngine.Rigidbody>().velocity.magnitude / 100;
-			//Check Speed
-			EngineRPM = (Wheel_FL.rpm + Wheel_FR.rpm) / 2 * GearRatio[this.CurrentGear]; //EngineRPM = Average wheelRPM * Current Gear  
-			ShiftGears(); // Shift Gears
-			motorInput = motorInputTouch; // set motorpower to the current input
-			// Pitch is 1 plus the rpm fraction. For example, 1500 / 3000 gives 1.5.
-			GetComponent<UnityEngine.AudioSource>().pitch = (UnityEngine.Mathf.Abs(EngineRPM / MaxEngineRPM)) + 1.0F; //set audioPitch to the Engines RPM
-			if (GetComponent<UnityEngine.AudioSource>().pitch > 2.0F) {
-				GetComponent<UnityEngine.AudioSource>().pitch = 2.0F;
-			} //Clamp pitch to 2
-			// This scales by the steering wheel's rotation, which runs up to ±maksimumDonusAcisi.
-			Wheel_FL.steerAngle = SteerAngle * direksiyonAndroid.EgimiAl();
-			Wheel_FR.steerAngle = SteerAngle * direksiyonAndroid.EgimiAl();
-			// Above maxSpeed km/h, drive torque is cut. Below it, torque falls as the ratio rises:
-			// 600 / 4 gives 150 per wheel.
-			if (Speed > maxSpeed) {
-				Wheel_FL.motorTorque = 0;
-				Wheel_FR.motorTorque = 0;
-			} else {
-				Wheel_FL.motorTorque = EngineTorque / GearRatio[this.CurrentGear] * motorInputTouch;
-				Wheel_FR.motorTorque = EngineTorque / GearRatio[this.CurrentGear] * motorInputTouch;
-			}
-			// The rear brakes hold 30 whenever input is not forward, including while reversing
-			// with -1.
-			if (motorInput <= 0) {
-				Wheel_RL.brakeTorque = 30;
-				Wheel_RR.brakeTorque = 30;
-			} else if (motorInput >= 0) {
-				Wheel_RL.brakeTorque = 0;
-				Wheel_RR.brakeTorque = 0;
-			}
+		}
+		// m/s to km/h, so 10 m/s gives 36. Drag also rises with speed: 20 m/s gives 0.2.
+		Speed = GetComponent<UnityEngine.Rigidbody>().velocity.magnitude * 3.6F;
+		GetComponent<UnityEngine.Rigidbody>().drag = GetComponent<UnityEngine.Rigidbody>().velocity.magnitude / 100;
+		//Check Speed
+		EngineRPM = (Wheel_FL.rpm + Wheel_FR.rpm) / 2 * GearRatio[this.CurrentGear]; //EngineRPM = Average wheelRPM * Current Gear  
+		ShiftGears(); // Shift Gears
+		motorInput = motorInputTouch; // set motorpower to the current input
+		// Pitch is 1 plus the rpm fraction. For example, 1500 / 3000 gives 1.5.
+		GetComponent<UnityEngine.AudioSource>().pitch = (UnityEngine.Mathf.Abs(EngineRPM / MaxEngineRPM)) + 1.0F; //set audioPitch to the Engines RPM
+		if (GetComponent<UnityEngine.AudioSource>().pitch > 2.0F) {
+			GetComponent<UnityEngine.AudioSource>().pitch = 2.0F;
+		} //Clamp pitch to 2
+		// The steering wheel turns up to ±maksimumDonusAcisi, which gives up to ±SteerAngle here.
+		Wheel_FL.steerAngle = SteerAngle * direksiyonAndroid.EgimiAl() / direksiyonAndroid.maksimumDonusAcisi;
+		Wheel_FR.steerAngle = SteerAngle * direksiyonAndroid.EgimiAl() / direksiyonAndroid.maksimumDonusAcisi;
+		// Above maxSpeed km/h, drive torque is cut. Below it, torque falls as the ratio rises:
+		// 600 / 4 gives 150 per wheel.
+		if (Speed > maxSpeed) {
+			Wheel_FL.motorTorque = 0;
+			Wheel_FR.motorTorque = 0;
+		} else {
+			Wheel_FL.motorTorque = EngineTorque / GearRatio[this.CurrentGear] * motorInputTouch;
+			Wheel_FR.motorTorque = EngineTorque / GearRatio[this.CurrentGear] * motorInputTouch;
+		}
+		// The rear brakes hold 30 whenever input is not forward, including while reversing
+		// with -1.
+		if (motorInput <= 0) {
+			Wheel_RL.brakeTorque = 30;
+			Wheel_RR.brakeTorque = 30;
+		} else if (motorInput >= 0) {
+			Wheel_RL.brakeTorque = 0;
+			Wheel_RR.brakeTorque = 0;
+		}
+		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
 			// Front brakes apply 150 while a still touch is on the pedal. Any ending touch
 			// releases them.
 			if (touch.phase == UnityEngine.TouchPhase.Stationary) {

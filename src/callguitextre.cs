@@ -20,6 +20,8 @@ public class callguitextre : MonoBehaviour
 
 	public float level;
 
+	private bool bitisBasladi;
+
 	public virtual void Start()
 	{
 		Time.timeScale = 1f;
@@ -28,13 +30,13 @@ public class callguitextre : MonoBehaviour
 
 	/// <summary>
 	/// Returning IEnumerator lets Unity run this as a coroutine. OnTriggerStay fires every physics
-	/// step while the player stays inside, so several overlapping coroutines may start and all of
-	/// them reach the save and the load.
+	/// step while the player stays inside, so only the first step starts the end sequence.
 	/// </summary>
 	public virtual IEnumerator OnTriggerStay(Collider hit)
 	{
-		if (hit.gameObject.tag == "Player" && !(Hiz > 0f))
+		if (hit.gameObject.tag == "Player" && !(Hiz > 0f) && !bitisBasladi)
 		{
+			bitisBasladi = true;
 			yield return new WaitForSeconds(1.5f);
 			tebrikler.enabled = true;
 			yazi.enabled = true;

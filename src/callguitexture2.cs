@@ -19,6 +19,8 @@ public class callguitexture2 : MonoBehaviour
 
 	public float level;
 
+	private bool bitisBasladi;
+
 	/// <summary>
 	/// Time.timeScale persists across scene loads. This trigger sets it to 0 before loading, so
 	/// resetting it to 1 here keeps WaitForSeconds and physics running in the new scene.
@@ -96,8 +98,9 @@ public class callguitexture2 : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerStay(Collider hit)
 	{
-		if (hit.gameObject.tag == "Player" && !(Hiz > 0f))
+		if (hit.gameObject.tag == "Player" && !(Hiz > 0f) && !bitisBasladi)
 		{
+			bitisBasladi = true;
 			Debug.Log(RuntimeServices.op_Addition("SAYı =", sayi));
 			yield return new WaitForSeconds(1.5f);
 			tebrikler.enabled = true;

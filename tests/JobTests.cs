@@ -98,7 +98,7 @@ public class JobTests : SceneTest
 		Touch((1, TouchPhase.Began, hub + new Vector2(0, 100)));
 		Touch((1, TouchPhase.Moved, hub + new Vector2(100, 0)));
 		Assert.Equal(-90, wheel.EgimiAl(), 3);
-		Assert.Equal(-900, Car.Wheel_FR.steerAngle, 2);
+		Assert.Equal(-1.8f, Car.Wheel_FR.steerAngle, 3);
 		var drawn = GUI.drawn.Single(d => d.content == wheel.direksiyonTexture);
 		Vector3 top = drawn.matrix.MultiplyPoint(new Vector3(1077, 389, 0));
 		Assert.True(Math.Abs(top.x - (1077 + 128)) < 0.01f && Math.Abs(top.y - 517) < 0.01f);
@@ -106,6 +106,7 @@ public class JobTests : SceneTest
 		Input.touches = new Touch[0];
 		Engine.Run(0.25f);
 		Assert.Equal(-90 + 200 * 15 / 60f, wheel.EgimiAl(), 2);
+		Assert.Equal(wheel.EgimiAl() * 10 / 500, Car.Wheel_FR.steerAngle, 3);
 	}
 
 	[Fact]
