@@ -43,8 +43,8 @@ public class CarControlmurat : UnityEngine.MonoBehaviour {
 		motorInputTouch = 0;
 	}
 	public virtual void Update() {
-		// Touches set the pedal input and switch the gear toggles. The driving work below then runs
-		// once a frame, with or without touches.
+		// Touches set the pedals and switch the gear toggles. The driving work below then runs once
+		// a frame, with or without touches.
 		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
 			if (touch.phase == UnityEngine.TouchPhase.Stationary) {
 				if (GasButton.HitTest(touch.position)) {
@@ -71,6 +71,17 @@ public class CarControlmurat : UnityEngine.MonoBehaviour {
 						gerivites.gameObject.SetActive(false);
 					}
 				}
+			}
+			// Front brakes apply 150 while a still touch is on the pedal. Any ending touch
+			// releases them.
+			if (touch.phase == UnityEngine.TouchPhase.Stationary) {
+				if (BrakeButton.HitTest(touch.position)) {
+					Wheel_FL.brakeTorque = 150;
+					Wheel_FR.brakeTorque = 150;
+				}
+			} else if (touch.phase == UnityEngine.TouchPhase.Ended && BrakeButton != null) {
+				Wheel_FL.brakeTorque = 0;
+				Wheel_FR.brakeTorque = 0;
 			}
 		}
 		// m/s to km/h, so 10 m/s gives 36. Drag also rises with speed: 20 m/s gives 0.2.
@@ -105,19 +116,6 @@ public class CarControlmurat : UnityEngine.MonoBehaviour {
 		} else if (motorInput >= 0) {
 			Wheel_RL.brakeTorque = 0;
 			Wheel_RR.brakeTorque = 0;
-		}
-		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
-			// Front brakes apply 150 while a still touch is on the pedal. Any ending touch
-			// releases them.
-			if (touch.phase == UnityEngine.TouchPhase.Stationary) {
-				if (BrakeButton.HitTest(touch.position)) {
-					Wheel_FL.brakeTorque = 150;
-					Wheel_FR.brakeTorque = 150;
-				}
-			} else if (touch.phase == UnityEngine.TouchPhase.Ended && BrakeButton != null) {
-				Wheel_FL.brakeTorque = 0;
-				Wheel_FR.brakeTorque = 0;
-			}
 		}
 	}
 	/// <summary>
