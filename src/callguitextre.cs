@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -42,7 +41,7 @@ public class callguitextre : MonoBehaviour
 			yazi.enabled = true;
 			// Saves the current stage's own number under its own key. The menu opens stage sayi+1
 			// when "SavedLevel{sayi}" == sayi.
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("SavedLevel", sayi), sayi);
+			PlayerPrefs.SetInt("SavedLevel" + sayi, sayi);
 			yield return new WaitForSeconds(1f);
 			Time.timeScale = 1f;
 			// The float level is truncated to a build index. For example, 3.9 loads index 3.

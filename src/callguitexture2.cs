@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -101,14 +100,14 @@ public class callguitexture2 : MonoBehaviour
 		if (hit.gameObject.tag == "Player" && !(Hiz > 0f) && !bitisBasladi)
 		{
 			bitisBasladi = true;
-			Debug.Log(RuntimeServices.op_Addition("SAYı =", sayi));
+			Debug.Log("SAYı =" + sayi);
 			yield return new WaitForSeconds(1.5f);
 			tebrikler.enabled = true;
 			yazi.enabled = true;
 			// The stage's own number is used for both the key and the value. For example, sayi =
 			// 15 writes "SavedLevel15" = 15, so the menu's levelReached15 == 15 check opens stage
 			// 16.
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("SavedLevel", sayi), sayi);
+			PlayerPrefs.SetInt("SavedLevel" + sayi, sayi);
 			yield return new WaitForSeconds(1f);
 			// timeScale is left at 0 for the next scene. Start on these triggers sets it back to
 			// 1.
