@@ -55,59 +55,59 @@ public class callguitextre : MonoBehaviour
 	/// </summary>
 	public virtual void Main()
 	{
-		if ((bool)GameObject.Find("Bolum1mi"))
+		if (GameObject.Find("Bolum1mi"))
 		{
 			sayi = 1;
 		}
-		else if ((bool)GameObject.Find("Bolum2mi"))
+		else if (GameObject.Find("Bolum2mi"))
 		{
 			sayi = 2;
 		}
-		else if ((bool)GameObject.Find("Bolum3mu"))
+		else if (GameObject.Find("Bolum3mu"))
 		{
 			sayi = 3;
 		}
-		else if ((bool)GameObject.Find("Bolum4mu"))
+		else if (GameObject.Find("Bolum4mu"))
 		{
 			sayi = 4;
 		}
-		else if ((bool)GameObject.Find("Bolum5mi"))
+		else if (GameObject.Find("Bolum5mi"))
 		{
 			sayi = 5;
 		}
-		else if ((bool)GameObject.Find("Bolum6mi"))
+		else if (GameObject.Find("Bolum6mi"))
 		{
 			sayi = 6;
 		}
-		else if ((bool)GameObject.Find("Bolum7mi"))
+		else if (GameObject.Find("Bolum7mi"))
 		{
 			sayi = 7;
 		}
-		else if ((bool)GameObject.Find("Bolum8mi"))
+		else if (GameObject.Find("Bolum8mi"))
 		{
 			sayi = 8;
 		}
-		else if ((bool)GameObject.Find("Bolum9mu"))
+		else if (GameObject.Find("Bolum9mu"))
 		{
 			sayi = 9;
 		}
-		else if ((bool)GameObject.Find("Bolum10mu"))
+		else if (GameObject.Find("Bolum10mu"))
 		{
 			sayi = 10;
 		}
-		else if ((bool)GameObject.Find("Bolum11mi"))
+		else if (GameObject.Find("Bolum11mi"))
 		{
 			sayi = 11;
 		}
-		else if ((bool)GameObject.Find("Bolum12mi"))
+		else if (GameObject.Find("Bolum12mi"))
 		{
 			sayi = 12;
 		}
-		else if ((bool)GameObject.Find("Bolum13mu"))
+		else if (GameObject.Find("Bolum13mu"))
 		{
 			sayi = 13;
 		}
-		else if ((bool)GameObject.Find("Bolum14mu"))
+		else if (GameObject.Find("Bolum14mu"))
 		{
 			sayi = 14;
 		}

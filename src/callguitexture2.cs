@@ -29,67 +29,67 @@ public class callguitexture2 : MonoBehaviour
 		Time.timeScale = 1f;
 		// Finds the stage marker when the scene starts. If no marker matches, sayi keeps its
 		// serialized value.
-		if ((bool)GameObject.Find("Bolum15mi"))
+		if (GameObject.Find("Bolum15mi"))
 		{
 			sayi = 15;
 		}
-		else if ((bool)GameObject.Find("Bolum16mi"))
+		else if (GameObject.Find("Bolum16mi"))
 		{
 			sayi = 16;
 		}
-		else if ((bool)GameObject.Find("Bolum17mi"))
+		else if (GameObject.Find("Bolum17mi"))
 		{
 			sayi = 17;
 		}
-		else if ((bool)GameObject.Find("Bolum18mi"))
+		else if (GameObject.Find("Bolum18mi"))
 		{
 			sayi = 18;
 		}
-		else if ((bool)GameObject.Find("Bolum19mu"))
+		else if (GameObject.Find("Bolum19mu"))
 		{
 			sayi = 19;
 		}
-		else if ((bool)GameObject.Find("Bolum20mi"))
+		else if (GameObject.Find("Bolum20mi"))
 		{
 			sayi = 20;
 		}
-		else if ((bool)GameObject.Find("Bolum21mi"))
+		else if (GameObject.Find("Bolum21mi"))
 		{
 			sayi = 21;
 		}
-		else if ((bool)GameObject.Find("Bolum22mi"))
+		else if (GameObject.Find("Bolum22mi"))
 		{
 			sayi = 22;
 		}
-		else if ((bool)GameObject.Find("Bolum23mu"))
+		else if (GameObject.Find("Bolum23mu"))
 		{
 			sayi = 23;
 		}
-		else if ((bool)GameObject.Find("Bolum24mu"))
+		else if (GameObject.Find("Bolum24mu"))
 		{
 			sayi = 24;
 		}
-		else if ((bool)GameObject.Find("Bolum25mi"))
+		else if (GameObject.Find("Bolum25mi"))
 		{
 			sayi = 25;
 		}
-		else if ((bool)GameObject.Find("Bolum26mi"))
+		else if (GameObject.Find("Bolum26mi"))
 		{
 			sayi = 26;
 		}
-		else if ((bool)GameObject.Find("Bolum27mi"))
+		else if (GameObject.Find("Bolum27mi"))
 		{
 			sayi = 27;
 		}
-		else if ((bool)GameObject.Find("Bolum28mi"))
+		else if (GameObject.Find("Bolum28mi"))
 		{
 			sayi = 28;
 		}
-		else if ((bool)GameObject.Find("Bolum29mu"))
+		else if (GameObject.Find("Bolum29mu"))
 		{
 			sayi = 29;
 		}
-		else if ((bool)GameObject.Find("Bolum30mu"))
+		else if (GameObject.Find("Bolum30mu"))
 		{
 			sayi = 30;
 		}
