@@ -8,7 +8,7 @@ public class AntiRollBar : UnityEngine.MonoBehaviour {
 		this.AntiRoll = 5000.0F;
 	}
 	public virtual void FixedUpdate() {
-		UnityEngine.WheelHit hit = new UnityEngine.WheelHit();
+		UnityEngine.WheelHit hit;
 		float travelL = 1.0F;
 		float travelR = 1.0F;
 		bool groundedL = WheelL.GetGroundHit(out hit);

@@ -16,9 +16,8 @@ public class FlatTutorialCarScript : UnityEngine.MonoBehaviour {
 		// Only the y of the centre of mass is lowered to -0.9. x and z are kept.
 		float centroirMassSet = -0.9F;
 		UnityEngine.Vector3 centroidMass = GetComponent<UnityEngine.Rigidbody>().centerOfMass;
-		var gvc = centroidMass;
-		gvc.y = centroirMassSet;
-		GetComponent<UnityEngine.Rigidbody>().centerOfMass = gvc;
+		centroidMass.y = centroirMassSet;
+		GetComponent<UnityEngine.Rigidbody>().centerOfMass = centroidMass;
 	}
 	public virtual void FixedUpdate() {
 		// The rear wheels drive from the Vertical axis times maxTorque. The front wheels steer up
@@ -40,8 +39,7 @@ public class FlatTutorialCarScript : UnityEngine.MonoBehaviour {
 		// The front-left mesh's yaw follows the collider's steer angle while keeping its spin
 		// pitch.
 		UnityEngine.Vector3 newAngle = wheelFLTrans.localEulerAngles;
-		var gvc = newAngle;
-		gvc.y = turnAngle;
-		wheelFLTrans.localEulerAngles = gvc;
+		newAngle.y = turnAngle;
+		wheelFLTrans.localEulerAngles = newAngle;
 	}
 }

@@ -624,7 +624,7 @@ public class MenuLevelLock : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hitInfo = default(RaycastHit);
+			RaycastHit hitInfo;
 			// The ray only reaches 20 units from the main camera, so the stage colliders must lie
 			// within that distance. Camera.main needs a camera tagged MainCamera.
 			if (Physics.Raycast(ray, out hitInfo, 20f))
