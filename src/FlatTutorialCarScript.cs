@@ -24,7 +24,6 @@ public class FlatTutorialCarScript : UnityEngine.MonoBehaviour {
 		// to ±10 degrees from Horizontal.
 		wheelRR.motorTorque = maxTorque * UnityEngine.Input.GetAxis("Vertical");
 		wheelRL.motorTorque = maxTorque * UnityEngine.Input.GetAxis("Vertical");
-		wheelRR.motorTorque = maxTorque * UnityEngine.Input.GetAxis("Vertical");
 		wheelFL.steerAngle = 10 * UnityEngine.Input.GetAxis("Horizontal");
 		wheelFR.steerAngle = 10 * UnityEngine.Input.GetAxis("Horizontal");
 	}
