@@ -115,8 +115,4 @@ public class callguitexture2 : MonoBehaviour
 			Application.LoadLevel((int)level);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
