@@ -42,7 +42,7 @@ public abstract class SceneTest
 	}
 }
 
-public class JobTests : SceneTest
+public class GameplayTests : SceneTest
 {
 	[Fact]
 	public void MenuOpensSavedStagesAndLoadsTheClickedOne()
